@@ -22,6 +22,14 @@ namespace OutLookEMail2OSS
 
         string liefernummer;
 
+        /// <summary>
+        /// The dialog's caption; the designer binds the form's Text to it.
+        /// </summary>
+        public string CaptionText
+        {
+            get { return "E-Mail in OSS/32 archivieren"; }
+        }
+
         public ArchivForm()
         {
 
@@ -253,10 +261,10 @@ namespace OutLookEMail2OSS
         {
             string rval = "";
 
-            // Timestamp suffix from the dialog's open time: hours in ms plus minutes times 6000
-            // plus milliseconds; seconds are not included. Example: 10:05:00.250 gives 36000000 +
-            // 30000 + 250 = 36030250.
-            rval = $"{lnummer.Text}.{dt.Year}.{dt.Month:00}.{dt.Day:00}.{dt.Hour * 60 * 60 * 1000 + dt.Minute * 60 * 100 + dt.Millisecond}";
+            // Timestamp suffix from the dialog's open time: hours and minutes in ms plus
+            // milliseconds; seconds are not included. Example: 10:05:00.250 gives 36000000 +
+            // 300000 + 250 = 36300250.
+            rval = $"{lnummer.Text}.{dt.Year}.{dt.Month:00}.{dt.Day:00}.{dt.Hour * 60 * 60 * 1000 + dt.Minute * 60 * 1000 + dt.Millisecond}";
 
             rval = rval.Replace('\u00A0', '#');
             rval = rval.Replace("#", "");
