@@ -22,10 +22,13 @@ namespace OutLookEMail2OSS.Tests
 
                 Assert.Equal(new[] { "Scanner", "Drucker" }, layer.Collection.FindAll().Select(d => d.Name));
                 Assert.Equal(2, layer.database.GetCollection<BsonDocument>("DeviceModels").FindAll().Count());
-            }
-            using (var layer = new MongoDataLayer<DeviceModel>(StandIn.Server, "DataLayer", true))
-            {
-                Assert.Empty(layer.Collection.FindAll());
+
+                using (var other = new MongoDataLayer<DeviceModel>(StandIn.Server, "DataLayer", true))
+                {
+                    Assert.Empty(other.Collection.FindAll());
+                }
+                layer.Add(new BsonDocument("Name", "Kamera"));
+                Assert.Equal("Kamera", layer.Collection.FindAll().Single().Name);
             }
         }
 
