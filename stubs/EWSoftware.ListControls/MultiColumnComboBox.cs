@@ -40,14 +40,9 @@ namespace EWSoftware.ListControls
             MeasureColumns();
         }
 
-        protected override void OnDropDown(EventArgs e)
-        {
-            MeasureColumns();
-            base.OnDropDown(e);
-        }
-
         /// <summary>
-        /// Each column is as wide as its widest value, and the drop-down as wide as all of them.
+        /// Each column is as wide as its widest value, and the drop-down as wide as all of them;
+        /// measured once the items are bound, before the drop-down first opens.
         /// </summary>
         private void MeasureColumns()
         {
