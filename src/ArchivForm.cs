@@ -195,7 +195,7 @@ namespace OutLookEMail2OSS
 
         private void OnSetup(object sender, EventArgs e)
         {
-            SetupForm setupForm = new SetupForm();
+            using (SetupForm setupForm = new SetupForm())
 
             setupForm.ShowDialog();
 
